@@ -9,7 +9,8 @@ namespace UpdateBazaar
         {
             Console.Write( "New Update Check: " );
             WebClient web = new WebClient();
-            string Source = web.DownloadString( "https://code.example/exampleuser/VersionBazaar/tree/main" );
+            string Server = args.Length > 0 ? args[0] : "https://code.example";
+            string Source = web.DownloadString( Server + "/exampleuser/VersionBazaar/tree/main" );
 
             string SectionCheck = "href=\"/exampleuser/VersionBazaar/blob/main/1.2.0.4\"";
             int SectionCheckLenght = Source.IndexOf( SectionCheck );
@@ -23,9 +24,9 @@ namespace UpdateBazaar
                 Console.WriteLine( "" );
                 Console.WriteLine( "Download..." );
 
-                web.DownloadFile( "https://code.example/exampleuser/Bazaar-PC-/raw/main/Bazaar.exe", "Bazaar.exe" );
-                web.DownloadFile( "https://code.example/exampleuser/Bazaar-PC-/raw/main/App.exe", "App.exe" );
-                web.DownloadFile( "https://code.example/exampleuser/Bazaar-PC-/raw/main/Game.exe", "Game.exe" );
+                web.DownloadFile( Server + "/exampleuser/Bazaar-PC-/raw/main/Bazaar.exe", "Bazaar.exe" );
+                web.DownloadFile( Server + "/exampleuser/Bazaar-PC-/raw/main/App.exe", "App.exe" );
+                web.DownloadFile( Server + "/exampleuser/Bazaar-PC-/raw/main/Game.exe", "Game.exe" );
 
                 Console.WriteLine( "Done" );
 
